@@ -8,8 +8,6 @@ using Android.Support.V4.View;
 using Android.Views;
 using Android.Widget;
 using SytaNia.Activities.Base;
-using LSRetail.Omni.Domain.DataModel.Base;
-using LSRetail.Omni.Domain.Services.Base;
 using SytaNia.Utils;
 using SytaNia.Activities.ErrorLog;
 using LSRetail.Omni.Infrastructure.Data.SQLite.DB;

@@ -7,14 +7,10 @@ using Android.Support.Design.Widget;
 using Android.Support.V4.App;
 using Android.Support.V4.Content;
 using Android.Support.V4.View;
-using Android.Text;
 using Android.Views;
 using Android.Widget;
 using SytaNia.Activities.Base;
-using LSRetail.Omni.Domain.DataModel.Base;
-using LSRetail.Omni.Domain.Services.Base;
 using Newtonsoft.Json;
-using Android.Util;
 using SytaNia.Activities.ErrorLog;
 using SytaNia.Utils;
 
@@ -43,6 +39,7 @@ namespace SytaNia.Activities.Settings
             viewpager.Adapter = adapter;
 
             tabLayout = view.FindViewById<TabLayout>(Resource.Id.sliding_tabs);
+            tabLayout.SetupWithViewPager(viewpager);
             tabLayout.SetBackgroundResource(Resource.Color.backColor);
             tabLayout.SetTabTextColors(new Android.Graphics.Color(ContextCompat.GetColor(Activity, Resource.Color.menusColor)),new Android.Graphics.Color(ContextCompat.GetColor(Activity, Resource.Color.categoryColor)));
             // Scrollable mode keeps long tab titles from being squeezed on narrow handheld
