@@ -1,4 +1,4 @@
-// Stand-in for the Android Support libraries.
+// Stand-in for the Android host's Support libraries.
 using Android.App;
 using Android.Content;
 using Android.Graphics;
