@@ -59,9 +59,8 @@ namespace SytaNia.Activities.Settings
         public override void OnBackPressed()
         {
             var settingsFragment = SupportFragmentManager.FindFragmentByTag(SettingsFragmentTag);
-            if (settingsFragment  is SettingsFragment)
+            if (settingsFragment is SettingsFragment fragment)
             {
-                SettingsFragment fragment = settingsFragment as SettingsFragment;
                 fragment.GoBack();
                 return;
             }
